@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SceneChangeManager : MonoBehaviour
+{
+	public static void LoadLevelsScene()
+	{
+		Application.LoadLevel("Levels");
+	}
+}
