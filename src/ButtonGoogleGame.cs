@@ -14,6 +14,7 @@ public class ButtonGoogleGame : MonoBehaviour
 	{
 		SpRendererGoogle = GetComponentsInChildren<SpriteRenderer>();
 		SetVisibilityAndroidBtn(false);
+		StartCoroutine(getVisibilityButton());
 	}
 	
 	//Replace the default button functionality to show achievements view

@@ -380,7 +380,7 @@ public class MainScreenManager : MonoBehaviour
         {
             if (showingCredits == false && showingAchievements == false)
             {
-                if ((lastButtonSelected == 2 && (achievementsAndroidBtn.GetComponent<SpriteRenderer>().enabled == true || achievementsButton.activeSelf == true)) || (lastButtonSelected == 1 && (achievementsAndroidBtn.GetComponent<SpriteRenderer>().enabled == false || achievementsButton.activeSelf == true)))
+                if (lastButtonSelected >= (achievementsButton.activeSelf == true || achievementsAndroidBtn.activeSelf == true ? 2 : 1))
                 { 
                     lastButtonSelected = 0;
                 }

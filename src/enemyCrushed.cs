@@ -82,8 +82,7 @@ public class enemyCrushed : MonoBehaviour {
 
 	void DestroyMop(){
 		pushMop = false;
-		// Looks up a 3D Rigidbody while the mop was given a Rigidbody2D.
-		Destroy(mopSprite.GetComponent<Rigidbody>());
+		Destroy(mopSprite.GetComponent<Rigidbody2D>());
 		CancelInvoke();
 	}
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public static class AGSClient
 {
 	public static bool ready;
+	public static int overlaysShown;
 
 	public static void Init(bool supportsLeaderboards, bool supportsAchievements, bool supportsWhispersync)
 	{
@@ -19,6 +20,7 @@ public static class AGSClient
 
 	public static void ShowGameCircleOverlay()
 	{
+		overlaysShown++;
 		Console.WriteLine("Achievements overlay shown");
 	}
 }

@@ -91,6 +91,7 @@ namespace UnityEngine
 			SystemInfo.deviceModel = "PC";
 			Social.Active = new LocalSocialPlatform();
 			AGSClient.ready = false;
+			AGSClient.overlaysShown = 0;
 			AGSAchievementsClient.progress.Clear();
 			UnityEngine.Advertisements.Advertisement.shown = 0;
 		}
