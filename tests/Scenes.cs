@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -12,8 +13,14 @@ using Xunit;
 /// </summary>
 public static class Scenes
 {
+	/// <summary>
+	/// What the scene printed since the reset.
+	/// </summary>
+	public static StringWriter log;
+
 	public static void Reset()
 	{
+		Console.SetOut(log = new StringWriter());
 		Engine.Reset();
 		GamePlay.androidversion = AndroidVersion.AndroidJoystick;
 		GameCenter.achievementDescriptions = null;
