@@ -49,11 +49,9 @@ public class CloudsScript : MonoBehaviour
 		if(hideClouds)
 		{
 			transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(-40,transform.localPosition.y,transform.localPosition.z), 15*Time.deltaTime);
-			// Clears showClouds rather than hideClouds, so the move continues but stays pinned at
-			// -40.
 			if(transform.localPosition.x <= -40)
 			{
-				showClouds = false;
+				hideClouds = false;
 			}
 		}
 	}
