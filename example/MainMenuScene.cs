@@ -44,10 +44,12 @@ public static class MainMenuScene
 		enemy.AddComponent<tk2dSpriteAnimator>();
 		enemy.AddComponent<CircleCollider2D>();
 		enemy.AddComponent<enemyCrushed>();
-		Make("Bridge", null, 1.5f, 0f, 0f).AddComponent<Collider2D>();
-		Make("Tower", null, 2.25f, 0f, 0f).AddComponent<Collider2D>();
-		GameObject.Find("Bridge").tag = "Bridge";
-		GameObject.Find("Tower").tag = "Tower";
+		GameObject bridge = Make("Bridge", null, 1.5f, 0f, 0f);
+		bridge.AddComponent<Collider2D>();
+		bridge.tag = "Bridge";
+		GameObject tower = Make("Tower", null, 2.25f, 0f, 0f);
+		tower.AddComponent<Collider2D>();
+		tower.tag = "Tower";
 		Make("inestablePlatform", null, 3f, 1f, 0f);
 		Make("inestablePlatform2", null, 4f, 1f, 0f);
 		Make("FallStructures", null, 3f, 2f, 0f).AddComponent<Rigidbody2D>();

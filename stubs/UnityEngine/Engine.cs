@@ -46,7 +46,7 @@ namespace UnityEngine
 				Component hit = Physics.Under(Input.mousePosition, true);
 				if (hit != null)
 				{
-					Message(hit.gameObject, "OnMouseDown");
+					hit.gameObject.Send("OnMouseDown");
 				}
 			}
 			foreach (MonoBehaviour behaviour in Live())
@@ -106,15 +106,6 @@ namespace UnityEngine
 			return behaviour && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 		}
 
-		// Engine messages reach every script on the object, whether it has the method or not.
-		static void Message(GameObject target, string methodName, params object[] args)
-		{
-			foreach (MonoBehaviour behaviour in target.GetComponents<MonoBehaviour>())
-			{
-				behaviour.Call(methodName, args);
-			}
-		}
-
 		static void Contacts()
 		{
 			List<Collider2D> colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider2D>()).Where(c => c.enabled).ToList();
@@ -129,8 +120,8 @@ namespace UnityEngine
 						touching.Add((a, b));
 						if (!contacts.Contains((a, b)))
 						{
-							Message(a.gameObject, "OnCollisionEnter2D", new Collision2D { collider = b });
-							Message(b.gameObject, "OnCollisionEnter2D", new Collision2D { collider = a });
+							a.gameObject.Send("OnCollisionEnter2D", new Collision2D { collider = b });
+							b.gameObject.Send("OnCollisionEnter2D", new Collision2D { collider = a });
 						}
 					}
 				}

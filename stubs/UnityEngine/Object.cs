@@ -153,26 +153,31 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName)
 		{
-			Send(methodName, new object[0]);
+			RequireReceiver(methodName, Send(methodName));
 		}
 
 		public void SendMessage(string methodName, object value)
 		{
-			Send(methodName, new object[] { value });
+			RequireReceiver(methodName, Send(methodName, value));
 		}
 
-		internal bool Send(string methodName, object[] args)
+		// Calls the method on every script of the object that has it; false when none has.
+		internal bool Send(string methodName, params object[] args)
 		{
 			bool received = false;
 			foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
 			{
 				received |= behaviour.Call(methodName, args);
 			}
+			return received;
+		}
+
+		static void RequireReceiver(string methodName, bool received)
+		{
 			if (!received)
 			{
 				Console.WriteLine("SendMessage " + methodName + " has no receiver!");
 			}
-			return received;
 		}
 
 		internal override void OnDestroy()
