@@ -43,13 +43,18 @@ public static class Program
 	public static bool Step(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
-		if (words[0] == "wait")
+		float seconds;
+		KeyCode key;
+		if (words.Length < 2)
 		{
-			Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+			return false;
 		}
-		else if (words[0] == "key")
+		if (words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
 		{
-			KeyCode key = Enum.Parse<KeyCode>(words[1]);
+			Engine.Run(seconds);
+		}
+		else if (words[0] == "key" && Enum.TryParse(words[1], out key))
+		{
 			Input.SetKey(key, true);
 			Engine.Frame();
 			Input.SetKey(key, false);
