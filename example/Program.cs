@@ -49,7 +49,7 @@ public static class Program
 		{
 			return false;
 		}
-		if (words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+		if (words[0] == "wait" && float.TryParse(words[1], CultureInfo.InvariantCulture, out seconds))
 		{
 			Engine.Run(seconds);
 		}

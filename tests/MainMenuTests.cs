@@ -238,11 +238,12 @@ public class MainMenuTests
 	[Fact]
 	public void MistypedLinesAreRefusedAndTheNextLineStillRuns()
 	{
+		System.IO.TextWriter before = System.Console.Out;
 		System.IO.StringWriter output = new System.IO.StringWriter();
 		System.Console.SetOut(output);
 		System.Console.SetIn(new System.IO.StringReader("wait 10\nkey Nope\nwait soon\nwait\nclick\nkey Escape\n"));
 		Program.Main(new string[0]);
-		System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
+		System.Console.SetOut(before);
 		Assert.Equal(new[] { "key Nope", "wait soon", "wait", "click" }, output.ToString().Split('\n').Where(l => l.StartsWith("Not understood: ")).Select(l => l.Substring(16).TrimEnd()));
 		Assert.True(Engine.quit);
 	}
