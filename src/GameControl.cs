@@ -486,6 +486,7 @@ public class GameControl : MonoBehaviour
 		}break;
 			
 		case RuntimePlatform.XBOX360:
+		case RuntimePlatform.XboxOne:
 		{
 			switch(button)
 			{
@@ -1386,6 +1387,13 @@ public class GameControl : MonoBehaviour
 		}break;
 			
 		
+		case RuntimePlatform.tvOS:
+		{
+			if(button == "Action1" && Input.GetKeyUp(KeyCode.JoystickButton14))
+			{
+				return true;
+			}
+		}break;
 		default:
 		{
 			
@@ -1582,6 +1590,13 @@ public class GameControl : MonoBehaviour
 			}
 		}break;
 			
+		case RuntimePlatform.tvOS:
+		{
+			if(button == "Action1" && Input.GetKey(KeyCode.JoystickButton14))
+			{
+				return true;
+			}
+		}break;
 		default:
 		{
 			

@@ -73,7 +73,7 @@ public class enemyCrushed : MonoBehaviour {
 			if (pushMop) {
 				mopSprite.transform.Translate (Vector2.right * 0.01f);
 				// Update calls Invoke every frame while pushMop is true, queuing repeated calls
-				// until DestroyMop clears the flag and cancels all invokes.
+				// until DestroyMop clears the flag and cancels the queued ones.
 				Invoke("TriggerObject", 1f);
 				Invoke("DestroyMop", 2f);
 			}
@@ -83,7 +83,8 @@ public class enemyCrushed : MonoBehaviour {
 	void DestroyMop(){
 		pushMop = false;
 		Destroy(mopSprite.GetComponent<Rigidbody2D>());
-		CancelInvoke();
+		CancelInvoke("TriggerObject");
+		CancelInvoke("DestroyMop");
 	}
 
 	/// <summary>

@@ -97,7 +97,7 @@ public class ControlsTests
 	[InlineData(RuntimePlatform.PS4, "", "", KeyCode.JoystickButton0, "DHU")]
 	[InlineData(RuntimePlatform.Android, "", "AFTM", KeyCode.JoystickButton0, "DHU")]
 	[InlineData(RuntimePlatform.Android, "", "Pixel", KeyCode.JoystickButton0, "")]
-	[InlineData(RuntimePlatform.tvOS, "", "", KeyCode.JoystickButton14, "D")]
+	[InlineData(RuntimePlatform.tvOS, "", "", KeyCode.JoystickButton14, "DHU")]
 	[InlineData(RuntimePlatform.WiiU, "", "", KeyCode.Space, "")]
 	public void Action1PressHoldAndRelease(RuntimePlatform platform, string joystick, string model, KeyCode key, string answers)
 	{
@@ -127,6 +127,7 @@ public class ControlsTests
 	[InlineData(RuntimePlatform.tvOS, "Microsoft", "", "", 7, -1f, "Vertical", -1f)]
 	[InlineData(RuntimePlatform.XBOX360, "", "", "", 1, -1f, "Horizontal", -1f)]
 	[InlineData(RuntimePlatform.XBOX360, "", "", "", 6, -1f, "Horizontal", 0f)]
+	[InlineData(RuntimePlatform.XboxOne, "", "", "", 2, 1f, "Vertical", 1f)]
 	[InlineData(RuntimePlatform.PS3, "", "", "W", 0, 0f, "Vertical", 1f)]
 	[InlineData(RuntimePlatform.PS4, "", "", "", 2, 1f, "Vertical", 1f)]
 	[InlineData(RuntimePlatform.Android, "", "AFTM", "", 1, 1f, "Horizontal", 1f)]

@@ -88,6 +88,8 @@ public class MainMenuTests
 		Scenes.Until(() => play.localScale.x > 0f && play.localScale.x < 0.24f, 1f);
 		Press("RightArrow");
 		Assert.Equal("creditsBtn", Selected());
+		Assert.False(mop.GetComponent<CircleCollider2D>().isTrigger);
+		Scenes.Until(() => Scenes.Playing("MainScene_trash2"), 2f);
 	}
 
 	[Fact]
