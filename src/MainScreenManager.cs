@@ -316,7 +316,7 @@ public class MainScreenManager : MonoBehaviour
     	{
     		GameAudio.SFXPlay("credits");
     	}else {
-    		GameAudio.SFXPlay("back");
+    		GameAudio.SFXPlay(GameAudio.SfxBack);
     	}
     		
     	
