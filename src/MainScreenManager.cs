@@ -249,7 +249,7 @@ public class MainScreenManager : MonoBehaviour
             if ((Input.GetMouseButtonUp(0)))
             {
                 ChangeButtonMaterials();
-                Ray ray = mainCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+                Ray ray = mainCamera.ScreenPointToRay(Input.mousePosition);
 
                 // This is a 3D physics raycast, so the buttons need 3D colliders.
                 if (Physics.Raycast(ray, out hit))
