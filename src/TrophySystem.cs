@@ -473,8 +473,7 @@ public class TrophySystem : MonoBehaviour
 	{
 		// Returns 0 for a mission with no objectives rather than dividing by zero.
 		if(totalObjectives == 0)return 0;
-		int percent = totalCompleted * 100 / totalObjectives;
-		return percent;
+		return totalCompleted * 100 / totalObjectives;
 	}
 	
 	void SetRestart()
